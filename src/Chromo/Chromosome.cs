@@ -300,15 +300,15 @@ namespace CylaTia.Chromo
                             _evaluation[0] += ConfCourses[coursePointer.Index].NumberOfSharedStudents(nextCoursePointer.Index);
                         }
                         nextCourse = nextCoursePointer.Next;
+                    }
 
-                        //check restrictions
-                        foreach (Restriction r in listOfRestrictions)
+                    //check restrictions
+                    foreach (Restriction r in listOfRestrictions)
+                    {
+                        if (Convert.ToInt16(r.CourseId) == coursePointer.Index)
                         {
-                            if (Convert.ToInt16(r.CourseId) == coursePointer.Index)
-                            {
-                                if (!r.ListOfTerms().Contains(Convert.ToString(coursePointer.Term)))
-                                _evaluation[0] += 100;
-                            }
+                            if (!r.ListOfTerms().Contains(Convert.ToString(coursePointer.Term)))
+                            _evaluation[0] += 100;
                         }
                     }
 
@@ -521,7 +521,7 @@ namespace CylaTia.Chromo
             // slot 0 is taken, because 0 >= 0.
             double rndVal = increaseInPheromone.Sum()*rnd.NextDouble();
             double currentSum = 0d;
-            for (int slot = 0; slot < PheromoneMatrix.SizeOfCollumns(); slot++)
+            for (int slot = 0; slot < PheromoneMatrix.SizeOfRows(); slot++)
             {
                 currentSum += increaseInPheromone.GetElement(slot);
                 if (currentSum >= rndVal)
@@ -698,7 +698,7 @@ namespace CylaTia.Chromo
                     if (idxChangedExams.Contains(m.Index))
                     {
                     }
-                    else newChromosome.AddExam(m.Term, m.Index, 0);
+                    else newChromosome.AddExam(m.Term, m.Index, ConfCourses[m.Index].NumberOfStudents());
                 }
                 for (int i = 0; i < idxChangedExams.Count; i++) //doda izpite na pravo mesto, nabor indexov k spremeni
                 {
