@@ -275,9 +275,7 @@ namespace CylaTia
                 MessageBox.Show(ex.Message, "CylaTia", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            Cursor = Cursors.WaitCursor;
             Chromosome best = RunColony(settings);
-            Cursor = Cursors.Default;
             ShowResult(best);
             _chart = new MyChart(picChart, settings.Iterations + 1, 3);
             _chart.InputData(_chartData);
