@@ -110,9 +110,9 @@ namespace CylaTia {
             for (var i = 0; i < (_sizeX - 2); i++) {
                 for (var j = 0; j < (_sizeY - 1); j++) {
                     if (j%2 == 0)
-                        canvas.DrawLine(new Pen(_defaultColors[(j/2)%8], 2), points[i, j], points[i + 1, j]);
+                        using (var pen = new Pen(_defaultColors[(j/2)%8], 2)) canvas.DrawLine(pen, points[i, j], points[i + 1, j]);
                     else
-                        canvas.DrawLine(new Pen(_defaultColors[(j/2)%8], 4), points[i, j], points[i + 1, j]);
+                        using (var pen = new Pen(_defaultColors[(j/2)%8], 4)) canvas.DrawLine(pen, points[i, j], points[i + 1, j]);
                 }
             }
         }
@@ -135,11 +135,11 @@ namespace CylaTia {
         }
 
         /// <summary>
-        /// Rounds up to the next thousand, then steps by 1000 until divisible by division; e.g.
-        /// 2300 gives 3000.
+        /// Rounds up to the next thousand, at least 1000, then steps by 1000 until divisible by
+        /// division; e.g. 2300 gives 3000.
         /// </summary>
         private double RoundUp(double maxValue, int division) {
-            var start = Math.Ceiling(maxValue/1000)*1000;
+            var start = Math.Max(Math.Ceiling(maxValue/1000), 1)*1000;
             var isRounded = false;
             var result = start;
             do {

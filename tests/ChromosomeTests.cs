@@ -50,7 +50,7 @@ namespace CylaTia.Tests
         }
 
         [Fact]
-        public void EvaluateCountsARestrictionBreachOncePerExam()
+        public void EvaluateAndDeltaEvaluateCountARestrictionBreachOncePerExam()
         {
             List<Course> courses = Courses("S1", "S2", "S3");
             List<Term> terms = Terms(10, 1, 5);
@@ -60,6 +60,13 @@ namespace CylaTia.Tests
             Assert.Equal(100, Place(courses, terms, restrictions, 0).SingleEvaluation(0));
             Assert.Equal(100, Place(courses, terms, restrictions, 0, 0, 0).SingleEvaluation(0));
             Assert.Equal(0, Place(courses, terms, restrictions, 1, 0, 0).SingleEvaluation(0));
+            // Adding B next to the breaching A charges nothing more for A.
+            Chromosome delta = new Chromosome(2, 2);
+            delta.AddExam(0, 0, 1);
+            delta.Evaluate(courses, terms, restrictions);
+            delta.AddExam(0, 1, 1);
+            delta.AltDeltaEvaluate(courses, terms, 0, 1, new long[] {100, 0, 0}, restrictions);
+            Assert.Equal(100, delta.SingleEvaluation(0));
         }
 
         [Fact]
@@ -90,6 +97,17 @@ namespace CylaTia.Tests
                 int students = result.CCourses().Where(c => c.Term == t).Sum(c => courses[c.Index].NumberOfStudents());
                 Assert.Equal(students, result.GetTerm(t).Students);
             }
+        }
+
+        [Fact]
+        public void TabuSearchKeepsTheBestTimetableItFinds()
+        {
+            List<Course> courses = Courses("S1 S2 S3 S4 S5 S6 S7 S8 S9 S10");
+            List<Term> terms = new[] {0, 10, 5}.Select((capacity, i) => new Term(new DateTime(2027, 1, 18).AddDays(2 * i), capacity, 2 * i, "T" + i)).ToList();
+            List<Restriction> none = new List<Restriction>();
+            // The first iteration moves A to the roomy second term; the second, with both used terms tabu, can only try the third.
+            Chromosome result = Place(courses, terms, none, 0).TabuSearch(courses, terms, new int[1, 3], new int[1], 1, none, 2, 3);
+            Assert.Equal(1, result.GetCourse(0).Term);
         }
     }
 }

@@ -32,6 +32,7 @@ namespace CylaTia.Chromo
         /// EvaluateAndLocate.
         /// </summary>
         private static int[] _koefs = new int[3] {100, 1, 50};
+        private static Random _rnd = new Random();
         #endregion
 
         #region CONSTRUCTORS:
@@ -197,10 +198,10 @@ namespace CylaTia.Chromo
 
                 _evaluation[0] += ConfCourses[coursePointer.Index].NumberOfSharedStudents(newCourse); //ovrednost je opravljena z kontrolo vseh vrstic v matriki
 
-                //check restrictions
+                //check restrictions; those of the exams already here are in oldEvaluation
                 foreach (Restriction r in listOfRestrictions)
                 {
-                    if (Convert.ToInt16(r.CourseId) == coursePointer.Index)
+                    if (coursePointer.Index == newCourse && Convert.ToInt16(r.CourseId) == coursePointer.Index)
                     {
                         if (!r.ListOfTerms().Contains(Convert.ToString(coursePointer.Term)))
                         _evaluation[0] += 100;
@@ -515,8 +516,8 @@ namespace CylaTia.Chromo
             }//end of for all slots
 
            
-            // A new Random is seeded from the clock on each call.
-            Random rnd = new Random();
+            // One generator for all calls, as new ones made within the same clock tick repeat.
+            Random rnd = _rnd;
             // Draws a point along the cumulative weight. If every weight is 0, the draw is 0 and
             // slot 0 is taken, because 0 >= 0.
             double rndVal = increaseInPheromone.Sum()*rnd.NextDouble();
@@ -652,6 +653,7 @@ namespace CylaTia.Chromo
             , int numberOfIterations, int tabuCycle) //hitro
         {
             Chromosome chromosome = new Chromosome(this);
+            long bestEvaluation = this.SumEvaluation();
             #region TABU
             for (int iter = 0; iter < numberOfIterations; iter++) //do stevila iteracij za tabu search
             {
@@ -674,7 +676,7 @@ namespace CylaTia.Chromo
                     int index = worstEval.IndexOf(value);
                     idxChangedExams.Add(index);
                 }
-                Random rnd = new Random();
+                Random rnd = _rnd;
                 for (int i = 0; i < changeCourses; i++) //doda n random izpitov
                 {
                     int index = rnd.Next(ConfCourses.Count);
@@ -706,12 +708,13 @@ namespace CylaTia.Chromo
                 }
 
                 newChromosome.Evaluate(ConfCourses, ConfTerms, ConfRestrictions); //evaluira, cel chromosome
-                // Candidates are compared with this instance's stored score, which is the one from
-                // its last evaluation.
-                if (newChromosome.SumEvaluation() < this.SumEvaluation()) //kopira boljsega
+                // Candidates are compared with the best score so far, which starts from this
+                // instance's stored score, the one from its last evaluation.
+                if (newChromosome.SumEvaluation() < bestEvaluation) //kopira boljsega
                 {
                     chromosome = new Chromosome(newChromosome);
                     chromosome.Evaluate(ConfCourses, ConfTerms, ConfRestrictions);
+                    bestEvaluation = chromosome.SumEvaluation();
                 }
 
                 //tabu iteration
