@@ -185,7 +185,7 @@ namespace CylaTia
 
                 if (settings.LocalSearch)
                 {
-                    // TabuSearch returns a copy, which carries no evaluation.
+                    // TabuSearch returns a copy whose stored evaluation may lack the restriction penalties.
                     iterationBest = iterationBest.TabuSearch(_courses, _terms, new int[numberOfCourses, numberOfTerms], new int[numberOfCourses],
                         Math.Min(TabuChangeCourses, numberOfCourses), _restrictions, TabuIterations, TabuCycle);
                     iterationBest.Evaluate(_courses, _terms, _restrictions);
