@@ -61,7 +61,7 @@ namespace CylaTia
         /// </summary>
         public void CountSharedStudents(List<Course> referenceList)
         {
-            int var;
+            int shared;
             foreach (Course c in referenceList)
             {
                 if (c.Id == _id)
@@ -71,13 +71,13 @@ namespace CylaTia
                     _sharedStudents.Add(0); //Copmaring to itself
                     continue;
                 }
-                var = 0;
+                shared = 0;
                 // Duplicate student IDs in this course are counted once for each time they appear.
                 foreach(string s in _listOfStudents)
                 {
-                    if (c.FindStudent(s)) var++;
+                    if (c.FindStudent(s)) shared++;
                 }
-                _sharedStudents.Add(var);
+                _sharedStudents.Add(shared);
             }
         }
 
@@ -85,13 +85,12 @@ namespace CylaTia
         /// Rebuilds the counts from a '#'-separated string, for example "0#3#1" appends 0, 3 and 1.
         /// Empty pieces are dropped, and a piece that is not a number makes Convert.ToInt32 throw.
         /// </summary>
-        public void CopySharedStudents(string VarString)
+        public void CopySharedStudents(string counts)
         {
-            string numbers = VarString;
-            string[] varC;
-            String[] varR = new String[1] { "#" };
-            varC = numbers.Split(varR, StringSplitOptions.RemoveEmptyEntries);
-            foreach (String s in varC)
+            string[] pieces;
+            String[] separator = new String[1] { "#" };
+            pieces = counts.Split(separator, StringSplitOptions.RemoveEmptyEntries);
+            foreach (String s in pieces)
             {
                 _sharedStudents.Add(Convert.ToInt32(s));
             }
