@@ -45,12 +45,12 @@ namespace CylaTia.Chromo
         /// </summary>
         public double Sum()
         {
-            double num = 0;
+            double sum = 0;
             for (int i = 0; i < Size(); i++)
             {
-                num =num + _rowValues[i];
+                sum = sum + _rowValues[i];
             }
-            return num;
+            return sum;
         }
     }
 }
