@@ -104,11 +104,11 @@ namespace CylaTia.Chromo
                     // The iteration best is picked with probability gama * global/iteration
                     // evaluation. For example gama 0.65, global 80 and iteration 100 give 0.52. A
                     // value of 1 or more always picks it.
-                    double var = gama * ((double)globalBest.SumEvaluation() / (double)iterationBest.SumEvaluation());
+                    double probability = gama * ((double)globalBest.SumEvaluation() / iterationBest.SumEvaluation());
                     Random rand = new Random();
-                    double num = rand.NextDouble();
+                    double draw = rand.NextDouble();
                     Ibest = false;  //Concidering best_so_far by default
-                    if (num < var) Ibest = true;
+                    if (draw < probability) Ibest = true;
 
                     break;
 
@@ -123,61 +123,61 @@ namespace CylaTia.Chromo
 
 
             //convert variables into "yes/no" strings
-            bool skip1;
+            bool skipFirstStep;
             //Shall the skip be possible?
-            skip1 = false;
+            skipFirstStep = false;
             switch (HowStrategy)
             {
                 //Which strategy: A, B, C or D
 
                 case 'A':
                     // The order matters for 'B': evaporation runs once, with the iteration-best
-                    // deposit, and then skip1 stops the global-best deposit from evaporating the
-                    // matrix a second time.
-                    if(Ibest)UpdatePheromoneStrategyA(skip1, iterationBest.CCourses(), rho, tmin, tmax, includeLimits);   //Update with Ibest
+                    // deposit, and then skipFirstStep stops the global-best deposit from evaporating
+                    // the matrix a second time.
+                    if(Ibest)UpdatePheromoneStrategyA(skipFirstStep, iterationBest.CCourses(), rho, tmin, tmax, includeLimits);   //Update with Ibest
                     if (WhoStrategy == 'B')     //Updating the pheromone matrix with ibest and with gbest at the same time
                     {
                          Ibest = false;
-                         skip1 = true;
+                         skipFirstStep = true;
                     }
-                    if(!Ibest)UpdatePheromoneStrategyA(skip1, globalBest.CCourses(), rho, tmin, tmax, includeLimits);   //Update with Gbest
+                    if(!Ibest)UpdatePheromoneStrategyA(skipFirstStep, globalBest.CCourses(), rho, tmin, tmax, includeLimits);   //Update with Gbest
 
                     break;
 
                 case 'B':
-                    if (Ibest) UpdatePheromoneStrategyB(skip1, iterationBest.CCourses(), iterationBest.CTerms(), ConfTerms, rho, tmin, tmax, includeLimits);
+                    if (Ibest) UpdatePheromoneStrategyB(skipFirstStep, iterationBest.CCourses(), iterationBest.CTerms(), ConfTerms, rho, tmin, tmax, includeLimits);
                     if (WhoStrategy == 'B')     //Updating the pheromone matrix with ibest and with gbest at the same time
                     {
                         Ibest = false;
-                        skip1 = true;
+                        skipFirstStep = true;
                     }
-                    if (!Ibest) UpdatePheromoneStrategyB(skip1, globalBest.CCourses(), globalBest.CTerms(), ConfTerms, rho, tmin, tmax, includeLimits);
+                    if (!Ibest) UpdatePheromoneStrategyB(skipFirstStep, globalBest.CCourses(), globalBest.CTerms(), ConfTerms, rho, tmin, tmax, includeLimits);
 
                     break;
 
                 case 'C':
-                    if (Ibest) UpdatePheromoneStrategyC(skip1, iterationBest.CCourses(), rho, tmin, tmax, iterationBest.SumEvaluation(), globalBest.SumEvaluation(), includeLimits);
+                    if (Ibest) UpdatePheromoneStrategyC(skipFirstStep, iterationBest.CCourses(), rho, tmin, tmax, iterationBest.SumEvaluation(), globalBest.SumEvaluation(), includeLimits);
                     if (WhoStrategy == 'B')     //Updating the pheromone matrix with ibest and with gbest at the same time
                     {
                         Ibest = false;
-                        skip1 = true;
+                        skipFirstStep = true;
                     }
                     // Both evaluations passed are the global best's, so the factor here is always
                     // 1.
-                    if (!Ibest) UpdatePheromoneStrategyC(skip1, globalBest.CCourses(), rho, tmin, tmax, globalBest.SumEvaluation(), globalBest.SumEvaluation(), includeLimits);
+                    if (!Ibest) UpdatePheromoneStrategyC(skipFirstStep, globalBest.CCourses(), rho, tmin, tmax, globalBest.SumEvaluation(), globalBest.SumEvaluation(), includeLimits);
 
                     break;
 
                 case 'D':
-                    if (Ibest) UpdatePheromoneStrategyD(skip1, iterationBest.CCourses(), rho, tmin, tmax, iterationBest.SumEvaluation(), globalBest.SumEvaluation(), includeLimits);
+                    if (Ibest) UpdatePheromoneStrategyD(skipFirstStep, iterationBest.CCourses(), rho, tmin, tmax, iterationBest.SumEvaluation(), globalBest.SumEvaluation(), includeLimits);
                     if (WhoStrategy == 'B')     //Updating the pheromone matrix with ibest and with gbest at the same time
                     {
                         Ibest = false;
-                        skip1 = true;
+                        skipFirstStep = true;
                     }
                     // Both evaluations passed are the global best's, so the factor here is always
                     // 1.
-                    if (!Ibest) UpdatePheromoneStrategyD(skip1, globalBest.CCourses(), rho, tmin, tmax, globalBest.SumEvaluation(), globalBest.SumEvaluation(), includeLimits);
+                    if (!Ibest) UpdatePheromoneStrategyD(skipFirstStep, globalBest.CCourses(), rho, tmin, tmax, globalBest.SumEvaluation(), globalBest.SumEvaluation(), includeLimits);
 
 
                     break;
@@ -222,7 +222,7 @@ namespace CylaTia.Chromo
             if (!skipFirstStep) UpdateFirstStep(rho, tmin, tmax, includeLimits);
 
             // A solution that equals the best gets 1. Best 80 against this 100 gives 0.8.
-            double factor = (double)bestEvaluation / (double) thisEvaluation;
+            double factor = (double)bestEvaluation / thisEvaluation;
             UpdateSecondStepA(cCourses, tmin, tmax, factor, includeLimits);
         }
 
@@ -267,7 +267,7 @@ namespace CylaTia.Chromo
                 // A term with Capacity 0 makes the division give Infinity or NaN.
                 int cap = ConfTerms[c.Term].Capacity;
                 int stu = cTerms[c.Term].Students;
-                _listOfRows[c.Index].IncreaseElement(c.Term, ((factor * (double)stu) / (double)cap));
+                _listOfRows[c.Index].IncreaseElement(c.Term, ((factor * stu) / cap));
                 if (includeLimits)
                 {
                     if (_listOfRows[c.Index].GetElement(c.Term) < tmin) _listOfRows[c.Index].SetElement(c.Term, tmin);
