@@ -32,7 +32,8 @@ namespace CylaTia.Chromo
         /// EvaluateAndLocate.
         /// </summary>
         private static int[] _koefs = new int[3] {100, 1, 50};
-        private static Random _rnd = new Random();
+        // One generator for all calls, as new ones made within the same clock tick repeat.
+        private static Random _random = new Random();
         #endregion
 
         #region CONSTRUCTORS:
@@ -516,11 +517,9 @@ namespace CylaTia.Chromo
             }//end of for all slots
 
            
-            // One generator for all calls, as new ones made within the same clock tick repeat.
-            Random rnd = _rnd;
             // Draws a point along the cumulative weight. If every weight is 0, the draw is 0 and
             // slot 0 is taken, because 0 >= 0.
-            double rndVal = increaseInPheromone.Sum()*rnd.NextDouble();
+            double rndVal = increaseInPheromone.Sum()*_random.NextDouble();
             double currentSum = 0d;
             for (int slot = 0; slot < PheromoneMatrix.SizeOfRows(); slot++)
             {
@@ -653,7 +652,7 @@ namespace CylaTia.Chromo
             , int numberOfIterations, int tabuCycle) //hitro
         {
             Chromosome chromosome = new Chromosome(this);
-            long bestEvaluation = this.SumEvaluation();
+            long bestEvaluation = SumEvaluation();
             #region TABU
             for (int iter = 0; iter < numberOfIterations; iter++) //do stevila iteracij za tabu search
             {
@@ -676,10 +675,9 @@ namespace CylaTia.Chromo
                     int index = worstEval.IndexOf(value);
                     idxChangedExams.Add(index);
                 }
-                Random rnd = _rnd;
                 for (int i = 0; i < changeCourses; i++) //doda n random izpitov
                 {
-                    int index = rnd.Next(ConfCourses.Count);
+                    int index = _random.Next(ConfCourses.Count);
                     foreach (Restriction r in ConfRestrictions) //preveri, ce se course ne nahaja v trenutni restrikciji
                     {
                         // Courses with a restriction are never picked at random.
