@@ -550,7 +550,7 @@ namespace CylaTia.Chromo
         /// disallows.
         /// </summary>
         public void BuildPartialTabuSolutionAlt(int idxCourse, List<Course> ConfCourses, List<Term> ConfTerms,
-            List<Restriction> ConfRestrictions, int[,] usedSlodts, int[] sumUsedSlots)
+            List<Restriction> ConfRestrictions, int[,] usedSlots, int[] sumUsedSlots)
         { // z gibanjem čez mravljo dodaja studente
             int noOfRestriction = -1; //namen je implementacija omejitev adrese
             int current = -1;
@@ -570,29 +570,29 @@ namespace CylaTia.Chromo
 
             double maxIncrease = double.MinValue;
             int argMaxIncrease = -1;
-            for (int durr = 0; durr < ConfTerms.Count; durr++) //preverimo vse tremine in evalviramo kateri je najbolsi
+            for (int slot = 0; slot < ConfTerms.Count; slot++) //preverimo vse tremine in evalviramo kateri je najbolsi
             {
                 Chromosome temp = new Chromosome(this);
-                temp.AddExam(durr, idxCourse, ConfCourses[idxCourse].NumberOfStudents());
-                temp.AltDeltaEvaluate(ConfCourses, ConfTerms, durr, idxCourse, evalOfCurrent, ConfRestrictions);
+                temp.AddExam(slot, idxCourse, ConfCourses[idxCourse].NumberOfStudents());
+                temp.AltDeltaEvaluate(ConfCourses, ConfTerms, slot, idxCourse, evalOfCurrent, ConfRestrictions);
                 long newEval = temp.SumEvaluation();
                 long newChange = newEval - currentEval;
                 double val = 1.0 / (1 + newChange);
 
-                Neta.SetElement(durr, val);
+                Neta.SetElement(slot, val);
 
-                double tmpIncrease = Neta.GetElement(durr);
+                double tmpIncrease = Neta.GetElement(slot);
                 // Checks the whole component 0 of the trial, not just what the new exam added.
                 if (temp.SingleEvaluation(0) > 0) //if terminal constraints are violating then don't allow
                     tmpIncrease = 0;
 
-                if (usedSlodts[idxCourse, durr] != 0) //check tabu
+                if (usedSlots[idxCourse, slot] != 0) //check tabu
                     tmpIncrease = 0;
 
                 if (noOfRestriction > -1)
                 {
                     var r = ConfRestrictions[noOfRestriction];
-                    if (!r.ListOfTerms().Contains(Convert.ToString(durr)))
+                    if (!r.ListOfTerms().Contains(Convert.ToString(slot)))
                     {
                         tmpIncrease = 0;
                     }
@@ -604,7 +604,7 @@ namespace CylaTia.Chromo
                 if (tmpIncrease > maxIncrease)
                 {
                     maxIncrease = tmpIncrease;
-                    argMaxIncrease = durr;
+                    argMaxIncrease = slot;
                 }
             }//end of for all slots
             AddExam(argMaxIncrease, idxCourse, ConfCourses[idxCourse].NumberOfStudents()); //dodamo nov exam v chromosome
