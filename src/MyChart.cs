@@ -62,9 +62,8 @@ namespace CylaTia {
                 for (var j = 1; j < _sizeY; j++) {
                     // The unboxing cast needs each cell to hold a boxed double; FindMax converts
                     // instead, so it is more lenient.
-                    var point = new PointF(ConvertToXPosition(i - 1, _sizeX - 2, graphCover),
-                                           ConvertToYPosition((double) _values[i, j], yMax, graphCover));
-                    points[i - 1, j - 1] = point;
+                    points[i - 1, j - 1] = new PointF(ConvertToXPosition(i - 1, _sizeX - 2, graphCover),
+                                                      ConvertToYPosition((double) _values[i, j], yMax, graphCover));
                 }
                 // Up to 20 iterations, every one is labelled; beyond that, every ((_sizeX - 1) /
                 // 20)th is, e.g. 150 iterations labels every 7th.
@@ -110,9 +109,9 @@ namespace CylaTia {
             for (var i = 0; i < (_sizeX - 2); i++) {
                 for (var j = 0; j < (_sizeY - 1); j++) {
                     if (j%2 == 0)
-                        using (var pen = new Pen(_defaultColors[(j/2)%8], 2)) canvas.DrawLine(pen, points[i, j], points[i + 1, j]);
+                        using (var pen = new Pen(_defaultColors[(j/2)%_defaultColors.Length], 2)) canvas.DrawLine(pen, points[i, j], points[i + 1, j]);
                     else
-                        using (var pen = new Pen(_defaultColors[(j/2)%8], 4)) canvas.DrawLine(pen, points[i, j], points[i + 1, j]);
+                        using (var pen = new Pen(_defaultColors[(j/2)%_defaultColors.Length], 4)) canvas.DrawLine(pen, points[i, j], points[i + 1, j]);
                 }
             }
         }
@@ -139,9 +138,8 @@ namespace CylaTia {
         /// division; e.g. 2300 gives 3000.
         /// </summary>
         private double RoundUp(double maxValue, int division) {
-            var start = Math.Max(Math.Ceiling(maxValue/1000), 1)*1000;
             var isRounded = false;
-            var result = start;
+            var result = Math.Max(Math.Ceiling(maxValue/1000), 1)*1000;
             do {
                 if (result%division == 0) isRounded = true;
                 else
