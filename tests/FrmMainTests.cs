@@ -7,7 +7,8 @@ using Xunit;
 namespace CylaTia.Tests
 {
     /// <summary>
-    /// The window's own jobs. Constructing it needs an X display (Xvfb where there is no screen).
+    /// Reading the settings, loading a problem and running the colony in the window. Constructing
+    /// it needs an X display (Xvfb where there is no screen).
     /// </summary>
     public class FrmMainTests
     {
